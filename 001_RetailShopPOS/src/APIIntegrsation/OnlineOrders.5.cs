@@ -1,0 +1,6 @@
+namespace APIIntegrsation
+{
+    public partial class OnlineOrders : System.Windows.Forms.Form
+    {
+    }
+}
