@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.IO.Ports;
 using System.Media;
-using static RetailShop_POS.MDI_Parent1;
 using RestSharp;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

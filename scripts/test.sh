@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Builds the program and its tests, then runs every test under Mono against MariaDB, Xvfb and CUPS.
+set -e
+root=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
+source "$root/scripts/setup.sh"
+dotnet build "$root/tests/RetailShopPOS.Tests/RetailShopPOS.Tests.csproj" -nologo -v q
+out="$root/tests/RetailShopPOS.Tests/bin/Debug/net48"
+set +e
+mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe "$out/RetailShopPOS.Tests.dll" -parallel none -noshadow | tee /tmp/pos-tests.log
+code=${PIPESTATUS[0]}
+total=$(sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\).*/\1 \2 \3/p' /tmp/pos-tests.log | tail -1)
+set -- $total
+echo "$(( ${1:-0} - ${3:-0} )) passed, $(( ${2:-0} + ${3:-0} )) failed"
+exit $code
