@@ -1,9 +1,6 @@
 using melneDex;
-using melneDex.DataBase;
 using melneDex.GernalClasses;
 using melneDex.Moodels;
-using Face.Server;
-using Face.Server.DTO;
 using FoxLearn.License;
 using RestSharp;
 using RetailShop_POS.GernalClasses;

@@ -1,12 +1,8 @@
 using melneDex;
-using melneDex.General;
 using melneDex.Group;
 using melneDex.Loyalty_Program;
 using RestSharp;
-using RetailShop_POS.AccountReport;
-using RetailShop_POS.ar_ae;
 using RetailShop_POS.GernalClasses;
-using srvLib.Structure;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -10,15 +10,10 @@ using InvenToryComputer.Moodels;
 using FoxLearn.License;
 using System.Net.Http;
 using Microsoft.Reporting.WinForms;
-using MainMenuInventory;
-using RetailShop_POS.Backup_Data;
-using Facebook.Models;
 using WeightScale;
 using APIIntegrsation;
 using Newtonsoft.Json;
 using RetailShop_POS.Group;
-using WhatsApp;
-using RetailShop_POS.Classes;
 using System.Collections.Concurrent;
 using RetailShop_POS.GernalClasses;
 

@@ -12,18 +12,9 @@ using InvenToryComputer.Moodels;
 using System.Data.SqlClient;
 using melneDex.Group;
 using melneDex.GernalClasses;
-using ToastNotifications;
-using ToastNotifications.Core;
-using ToastNotifications.Lifetime;
-using ToastNotifications.Messages;
-using ToastNotifications.Position;
-using PrinterUtilitys;
 using System.Drawing.Printing;
-using NotifyIconApp;
 using RetailShop_POS.GernalClasses;
 using RetailShop_POS.ReportingClass;
-using melneDex.Control;
-using LocalResolutionDemo;
 using RetailShop_POS.Group;
 using melneDex.Reportss.ReportForms;
 

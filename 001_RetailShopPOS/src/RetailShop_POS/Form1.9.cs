@@ -9,7 +9,6 @@ using RetailShop_POS.Group;
 using melneDex.Salonbooking;
 using melneDex.Moodels;
 using RetailShop_POS.GernalClasses;
-using RetailShop_POS.Devices;
 
 namespace RetailShop_POS
 {
@@ -162,7 +161,6 @@ namespace RetailShop_POS
             Sendbutntext(sender);
         }
 
-        Point p;
         private void panel14_MouseDown(object sender, MouseEventArgs e)
         {
             if (e.Button == MouseButtons.Left)

@@ -22,7 +22,6 @@ using Newtonsoft.Json;
 using System.IO.Ports;
 using Newtonsoft.Json.Linq;
 using Zen.Barcode;
-using RetailShop_POS.Backupsetting;
 
 namespace RetailShop_POS
 {

@@ -10,7 +10,6 @@ using Application = System.Windows.Forms.Application;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using Twilio;
-using RetailShop_POS.Menucs;
 using RetailShop_POS.Group;
 using RetailShop_POS.GernalClasses;
 
