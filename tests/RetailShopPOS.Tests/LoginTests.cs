@@ -15,6 +15,7 @@ namespace RetailShopPOS.Tests
             string lastSession = DbAccess.Scalerrun("USP_Select_MaxSr_LoginLogout");
             using (var login = new Bike_Showroom_System.Login())
             {
+                login.Show();
                 login.EmployeetextBox.Text = "1";
                 login.PasswordtextBox.Text = "1234";
                 login.Loginbutton.PerformClick();
@@ -37,6 +38,7 @@ namespace RetailShopPOS.Tests
             string lastSession = DbAccess.Scalerrun("USP_Select_MaxSr_LoginLogout");
             using (var login = new Bike_Showroom_System.Login())
             {
+                login.Show();
                 login.EmployeetextBox.Text = employee;
                 login.PasswordtextBox.Text = password;
                 login.Loginbutton.PerformClick();
