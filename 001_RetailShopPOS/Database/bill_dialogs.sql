@@ -1,5 +1,5 @@
--- Procedures of the bill-line dialogs (price change, size/colour pick, voucher, discount,
--- related items, payment). Re-runnable: mariadb dbo < bill_dialogs.sql
+-- Procedures of the bill-line dialogs (price change, size/colour pick, voucher, discount).
+-- Re-runnable: mariadb dbo < bill_dialogs.sql
 SET SESSION sql_mode = 'MSSQL';
 DELIMITER //
 
@@ -15,6 +15,19 @@ BEGIN
   SELECT s.SID, s.Size, s.Color, s.AvailQty AS "Avail Qty", s.Saleprice, s.Purchaseprice, s.ExpDate, p.Brand
   FROM Stock_Info s JOIN Product_Details p ON p.PID = s.PID
   WHERE s.PID = CAST(PID AS SIGNED) ORDER BY s.SID;
+END //
+
+-- Linedisc: the discount reasons.
+CREATE OR REPLACE PROCEDURE USP_Select_Discount_Reason()
+BEGIN
+  SELECT d.ID, d.Label FROM Discount_Reason d ORDER BY d.ID;
+END //
+
+-- ScanVoucherNo_Form: one voucher by its number.
+CREATE OR REPLACE PROCEDURE USP_Select_Voucher_baseon_VoucherNo(IN VoucherNumber VARCHAR(50))
+BEGIN
+  SELECT v.VoucherNumber, v.VoucherName, v.Amount, v.MinBillAmount, v.ExpDate, v.isused
+  FROM Voucher_Details v WHERE v.VoucherNumber = VoucherNumber;
 END //
 
 DELIMITER ;

@@ -1,9 +1,11 @@
 using System;
 using System.Configuration;
+using System.Linq;
 using System.Windows.Forms;
 using melneDex.GernalClasses;
 using melneDex.Group;
 using MySqlConnector;
+using RetailShop_POS.GernalClasses;
 using RetailShop_POS.Group;
 using Xunit;
 
@@ -163,6 +165,129 @@ namespace RetailShopPOS.Tests
             form.ShowDialog();
             Assert.Equal("Please select a size or colour.", warning);
             Assert.Equal(0L, Convert.ToInt64(Sql("SELECT COUNT(*) FROM Sold_Items_Details WHERE BilNo=9310401")));
+        }
+
+        [Fact]
+        public void DiscountIsTakenWithItsReason()
+        {
+            SystemSettings.discountoption = "Percentage";
+            var d = new Linedisc { billamount = "50.00", DisreasonID = "1", disreason = "Staff discount" };
+            string preselected = null;
+            Modal.Answer<Linedisc>(f =>
+            {
+                preselected = f.ReasoncomboBox.Text;
+                f.DiscounttextBox.Text = "10";
+                f.ReasoncomboBox.SelectedIndex = f.ReasoncomboBox.FindStringExact("Damaged item");
+                f.OKbutton.PerformClick();
+            });
+            d.ShowDialog();
+            Assert.Equal("Staff discount", preselected);
+            Assert.Equal("10", d.discount);
+            Assert.Equal("Damaged item", d.disreason);
+            Assert.Equal(Sql("SELECT ID FROM Discount_Reason WHERE Label='Damaged item' ORDER BY ID LIMIT 1").ToString(), d.DisreasonID);
+        }
+
+        [Fact]
+        public void DiscountRefusesAnEmptyBox()
+        {
+            SystemSettings.discountoption = "Amount";
+            var d = new Linedisc { billamount = "50.00", DisreasonID = "", disreason = "" };
+            string warning = null;
+            Modal.Answer<Linedisc>(f => { warning = Warning(f.OKbutton.PerformClick); f.Closebutton.PerformClick(); });
+            d.ShowDialog();
+            Assert.Equal("Please enter a discount from 0 to 50.", warning);
+            Assert.Null(d.discount);
+            Assert.Equal("", d.DisreasonID);
+        }
+
+        private static void Vouchers()
+        {
+            Sql("DELETE FROM Voucher_Details WHERE VoucherNumber LIKE 'VT931%';" +
+                "INSERT INTO Voucher_Details (VoucherNumber, VoucherName, Amount, CID, MinBillAmount, ExpDate, isused) VALUES" +
+                " ('VT931', 'Test Voucher', 5, '1', 10, '2030-12-31', '0'), ('VT931U', 'Used', 5, '1', 0, '2030-12-31', '1'), ('VT931E', 'Old', 5, '1', 0, '2020-01-01', '0')");
+        }
+
+        [Fact]
+        public void VoucherIsFoundAndHandedBack()
+        {
+            Vouchers();
+            var v = new ScanVoucherNo_Form { totalbilamount = 20 };
+            Modal.Answer<ScanVoucherNo_Form>(f => { f.VoucherNotextBox.Text = "VT931"; f.Checkbutton.PerformClick(); });
+            v.ShowDialog();
+            Assert.True(v.isusevoucher);
+            Assert.Equal("VT931", v.cardnumber);
+            Assert.Equal("5.00", v.discountamount);
+            Assert.Equal("Test Voucher", v.VoucherName);
+        }
+
+        [Theory]
+        [InlineData("", 20, "Voucher not found.")]
+        [InlineData("VT931U", 20, "This voucher is already used.")]
+        [InlineData("VT931E", 20, "This voucher is expired.")]
+        [InlineData("VT931", 8, "The bill must be at least 10.00 to use this voucher.")]
+        public void VoucherRefusals(string number, double total, string message)
+        {
+            Vouchers();
+            var v = new ScanVoucherNo_Form { totalbilamount = total };
+            string warning = null;
+            Modal.Answer<ScanVoucherNo_Form>(f => { f.VoucherNotextBox.Text = number; warning = Warning(f.Checkbutton.PerformClick); f.Closebutton.PerformClick(); });
+            v.ShowDialog();
+            Assert.Equal(message, warning);
+            Assert.False(v.isusevoucher);
+        }
+
+        private static string Choose(Paymentsoption p, string text, string cash = null)
+        {
+            Modal.Answer<Paymentsoption>(f =>
+            {
+                if (cash != null) f.CashtextBox.Text = cash;
+                f.OptionsflowLayoutPanel.Controls.OfType<Button>().First(b => b.Text == text).PerformClick();
+            });
+            p.ShowDialog();
+            return p.BilType;
+        }
+
+        [Fact]
+        public void OfferModeAnswersQuantityTimesPrice()
+        {
+            Product(93105, "Offer Socks", "Include", ",,10,1.00,3.00,2030-01-01");
+            Sql("DELETE FROM Active_Offers WHERE PID=93105; INSERT INTO Active_Offers (PID, Price, QtyRange, StartDate, EndDate) VALUES (93105, 2.50, '3-5', '2020-01-01', '2030-12-31')");
+            Assert.Equal("3X2.50", Choose(new Paymentsoption { ispayment = false, PID = "93105" }, "3-5 @ 2.50"));
+        }
+
+        [Fact]
+        public void PaymentModeAnswersTheNameAndSplitsThePayment()
+        {
+            Assert.Equal("Cheque", Choose(new Paymentsoption { ispayment = true, paymentamount = 20 }, "Cheque"));
+            Assert.Equal("SPLIT PAYMENT", Choose(new Paymentsoption { ispayment = true, paymentamount = 20 }, "SPLIT PAYMENT", "12.5"));
+            Assert.Equal(12.5, partialpaymentclass.cashpayment);
+            Assert.Equal(7.5, partialpaymentclass.carfmadepayment);
+        }
+
+        [Fact]
+        public void SplitPaymentRefusesAnEmptyCashPart()
+        {
+            var p = new Paymentsoption { ispayment = true, paymentamount = 20 };
+            string warning = null;
+            Modal.Answer<Paymentsoption>(f => { warning = Warning(f.OptionsflowLayoutPanel.Controls.OfType<Button>().First(b => b.Text == "SPLIT PAYMENT").PerformClick); f.Closebutton.PerformClick(); });
+            p.ShowDialog();
+            Assert.Equal("Please enter the cash part, from 0 to 20.", warning);
+            Assert.Null(p.BilType);
+        }
+
+        [Fact]
+        public void RelatedItemIsChosenForTheCart()
+        {
+            Product(93106, "Main Shoe", "Include", ",,10,10.00,30.00,2030-01-01");
+            Product(93107, "Shoe Polish", "Include", ",,10,1.00,4.00,2030-01-01");
+            Sql("DELETE FROM Related_Products WHERE PID=93106; INSERT INTO Related_Products (PID, RelatedPID) VALUES (93106, 93107)");
+            var r = new melneDex.RelatedItems_ForPOS { pid = "93106" };
+            Modal.Answer<melneDex.RelatedItems_ForPOS>(f => f.RelatedflowLayoutPanel.Controls.OfType<Button>().Single().PerformClick());
+            r.ShowDialog();
+            Assert.True(r.rpd.isDone);
+            Assert.Equal(1, r.rpd.count);
+            Assert.True(r.rpd.isaddbaseproincart);
+            Assert.Equal(new[] { "PID|93107" }, r.rpd.addpro_barcodelist);
         }
     }
 }
