@@ -259,7 +259,14 @@ namespace RetailShop_POS
         #region savestockInfo
         private void SaveOfferInDB(string Stockid)
         {
-
+            // Each offer ticked in the offers grid is attached to the product and its stock line.
+            foreach (DataGridViewRow row in dataGridView1.Rows)
+            {
+                if (Convert.ToBoolean(row.Cells["Select"].Value))
+                {
+                    DbAccess.WithThreeparamtere("USP_Insert_Active_Offer", "@PID", "@SID", "@OfferID", ProductIDtextBox.Text, Stockid, Convert.ToString(row.Cells["OfferID"].Value));
+                }
+            }
         }
         private void SaveStockInfo()
         {

@@ -325,10 +325,9 @@ namespace RetailShop_POS
             InvenToryComputer.AddCategoryForm addcat = new InvenToryComputer.AddCategoryForm();
             addcat.Combocondition = "Sub Sub Category";
             addcat.ShowDialog();
-            // Here the text is set before the combo is refilled.
+            fillSubSubcatcombo();
             SubSubCatcomboBox.Text = ActiveEmployedetails.CatName;
             ActiveEmployedetails.CatName = "";
-            fillSubSubcatcombo();
         }
         private void button6_Click(object sender, EventArgs e)
         {
@@ -336,6 +335,8 @@ namespace RetailShop_POS
             addcat.Combocondition = "Brand";
             addcat.ShowDialog();
             FillBrandCombo();
+            BrandcomboBox.Text = ActiveEmployedetails.CatName;
+            ActiveEmployedetails.CatName = "";
         }
         private void comboBox5_SelectedIndexChanged(object sender, EventArgs e)
         {

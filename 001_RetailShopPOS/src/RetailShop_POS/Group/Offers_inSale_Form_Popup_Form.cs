@@ -1319,8 +1319,6 @@ namespace RetailShop_POS.Group
                     QtytextBox.Text = qty;
                 }
             }
-            notordered = true;
-
             return notordered;
 
         }

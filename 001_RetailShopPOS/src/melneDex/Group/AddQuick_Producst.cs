@@ -269,14 +269,14 @@ namespace melneDex.Group
         }
 
         /// <summary>
-        /// Returns true, which means try again, only when the procedure returns "0". Any other
-        /// result, including null, ends the generation loop with the current number.
+        /// Returns true, which means try again, when the procedure's count is not "0", that is
+        /// when the number is already used.
         /// </summary>
         private bool CheckIfBarcodeNumberExist(string barcodeNo)
         {
             bool itbarcodeexist = false;
             string ExistYesOrNo = DbAccess.ReturnStringoneparameter("USP_CheckBarcodeexistorNot", barcodeNo, "@barcodeno");
-            if (ExistYesOrNo == "0")
+            if (ExistYesOrNo != "0")
             {
                 itbarcodeexist = true;
 

@@ -304,11 +304,11 @@ namespace melneDex.Group
         private void SaveCompleteSoldProDetails(Button pro)
         {
             Saveinventroyandnoninventoryandselectprodetils(pro);
-            // The grid is rebuilt from the database after each add, and the customer display is
-            // emptied and refilled from it, so both show what was stored.
+            // The grid is rebuilt from the database after each add, and the customer display, when
+            // the caller passed one, is emptied and refilled from it, so both show what was stored.
             dataGridView1.Columns.Clear();
             dataGridView1.DataSource = GetSolditemsbaseonbillNo(BillNotextBox.Text);
-            cs.Emptylistview();
+            cs?.Emptylistview();
             foreach (DataGridViewRow dr in dataGridView1.Rows)
             {
                 // The bill query must return Sr, Name, Qty and Amount with no null values, or
@@ -317,7 +317,7 @@ namespace melneDex.Group
                 string itemn = dr.Cells["Name"].Value.ToString();
                 string qty = dr.Cells["Qty"].Value.ToString();
                 string amo = dr.Cells["Amount"].Value.ToString();
-                cs.additems(sr, itemn, qty, amo);
+                cs?.additems(sr, itemn, qty, amo);
             }
             // Button columns are added after the DataSource so they follow the data columns;
             // hidecellfromform relies on those indices.
@@ -480,14 +480,14 @@ namespace melneDex.Group
                                
 
                                 double amount = saleprice * Qty;
-                                double profit = saleprice - Purchaseprice;
+                                double profit = (saleprice - Purchaseprice) * Qty;
 
                                 double vat = 0;
                                
                                     // With VAT at 5 percent on a sale price of 10 and Qty 1, vat
                                     // is 0.5. The Exclude total is 10.5, the Include total is 10,
                                     // and any other state gives 0.
-                                    vat = Convert.ToDouble(Vatpercentage) / 100 * saleprice;
+                                    vat = Convert.ToDouble(Vatpercentage) / 100 * saleprice * Qty;
                                 
 
                                 double IncludexcludVat = 0;
@@ -659,11 +659,11 @@ namespace melneDex.Group
 
 
                 double amount = saleprice * Qty;
-                double profit = saleprice - purchaseprice;
+                double profit = (saleprice - purchaseprice) * Qty;
 
                 double vat = 0;
                
-                    vat = Vatpercentage / 100 * saleprice;
+                    vat = Vatpercentage / 100 * saleprice * Qty;
                 
 
                 double IncludexcludVat = 0;
@@ -833,7 +833,7 @@ namespace melneDex.Group
                         Updateproremarks(Cr.Throughremarks, pid);
                         dataGridView1.Columns.Clear();
                         dataGridView1.DataSource = GetSolditemsbaseonbillNo(BillNotextBox.Text);
-                        cs.Emptylistview();
+                        cs?.Emptylistview();
                         foreach (DataGridViewRow dr in dataGridView1.Rows)
                         {
 
@@ -841,7 +841,7 @@ namespace melneDex.Group
                             string itemn = dr.Cells["Name"].Value.ToString();
                             string qty = dr.Cells["Qty"].Value.ToString();
                             string amo = dr.Cells["Amount"].Value.ToString();
-                            cs.additems(Sr, itemn, qty, amo);
+                            cs?.additems(Sr, itemn, qty, amo);
                         }
                         CreateGridBtn("Delete", "X");
                         if (SystemSettings.Possinglebarcodeprint == "Yes")
@@ -1139,14 +1139,14 @@ namespace melneDex.Group
                                 SaveCompleteSoldProDetails(pro);
                                 dataGridView1.Columns.Clear();
                                 dataGridView1.DataSource = GetSolditemsbaseonbillNo(BillNotextBox.Text);
-                                cs.Emptylistview();
+                                cs?.Emptylistview();
                                 foreach (DataGridViewRow dr in dataGridView1.Rows)
                                 {
                                     string sr = dr.Cells["Sr"].Value.ToString();
                                     string itemn = dr.Cells["Name"].Value.ToString();
                                     string qty = dr.Cells["Qty"].Value.ToString();
                                     string amo = dr.Cells["Amount"].Value.ToString();
-                                    cs.additems(sr, itemn, qty, amo);
+                                    cs?.additems(sr, itemn, qty, amo);
                                 }
                                 CreateGridBtn("Delete", "X");
                                 if (SystemSettings.Possinglebarcodeprint == "Yes")
@@ -1341,7 +1341,7 @@ namespace melneDex.Group
                     QtytextBox.Text = availqty;
                 }
             }
-            return isok = true;
+            return isok;
 
         }
 
