@@ -51,7 +51,8 @@ namespace System.Data.SqlClient
             name = name.Trim().Replace("[", "").Replace("]", "");
             if (name.StartsWith("dbo.", StringComparison.OrdinalIgnoreCase))
                 name = name.Substring(4);
-            return name;
+            // MariaDB names are at most 64 characters; a longer procedure is created cut to 64.
+            return name.Length > 64 ? name.Substring(0, 64) : name;
         }
 
         public int ExecuteNonQuery()
