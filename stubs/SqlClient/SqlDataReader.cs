@@ -45,7 +45,7 @@ namespace System.Data.SqlClient
         public override short GetInt16(int ordinal) { return r.GetInt16(ordinal); }
         public override int GetInt32(int ordinal) { return r.GetInt32(ordinal); }
         public override long GetInt64(int ordinal) { return r.GetInt64(ordinal); }
-        public override string GetName(int ordinal) { return r.GetName(ordinal); }
+        public override string GetName(int ordinal) { string name = r.GetName(ordinal); return name == "" ? " " : name; }
         public override int GetOrdinal(string name) { return r.GetOrdinal(name); }
         public override string GetString(int ordinal) { return r.GetString(ordinal); }
         public override object GetValue(int ordinal) { return r.GetValue(ordinal); }
