@@ -10,8 +10,7 @@ using Xunit;
 namespace RetailShopPOS.Tests
 {
     /// <summary>
-    /// SaveDetails, the customer display, raw printing and caller-ID decoding, called the way
-    /// Form1, AddProduct and ProductFormBaseonCategory call them. Bills 93300001-93300009 and
+    /// SaveDetails called the way Form1, AddProduct and ProductFormBaseonCategory call it. Bills 93300001-93300009 and
     /// names ending in "i3a" belong to these tests.
     /// </summary>
     [Collection("POS")]
@@ -130,7 +129,14 @@ namespace RetailShopPOS.Tests
             Assert.Equal(20m, Convert.ToDecimal(row["Vatpercentage"]));
             Assert.Equal("Yes", row["IsNoVat"].ToString());
         }
+    }
 
+    /// <summary>
+    /// The customer display, the cash-drawer kick and the caller-ID frame, used as Form1 uses them.
+    /// </summary>
+    [Collection("POS")]
+    public class SaleDisplayDeviceTests
+    {
         [Fact]
         public void CustomerDisplayShowsTheBill()
         {
