@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Tulpep.NotificationWindow;
-using melneDex.OnlineOrdering_BradevikAPI;
 using System.Net.Http;
 using System.Data.SqlClient;
 using System.Net.Http.Headers;

@@ -1,4 +1,3 @@
-using melneDex.OnlineOrdering_SupedianAPI;
 using melneDex;
 using InvenToryComputer.Moodels;
 using Newtonsoft.Json.Linq;
@@ -79,7 +78,7 @@ namespace APIIntegrsation
         /// cleared anywhere in this file.
         /// </summary>
         List<ListofItemsforPrint> _listofitems = new List<ListofItemsforPrint>();
-        object pro = null;
+        dynamic pro = null;
         /// <summary>
         /// The string passed in is kept in _Api for later use by this form. It is not checked for
         /// null or empty here.
