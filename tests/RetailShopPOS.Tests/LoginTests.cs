@@ -7,7 +7,7 @@ namespace RetailShopPOS.Tests
     public class LoginTests
     {
         [Fact]
-        public void SignInRecordsTheLoginAndLoadsSettingsAndRoles()
+        public void SignInRecordsTheLoginLoadsSettingsAndRolesAndOpensThePOS()
         {
             ActiveEmployedetails.EmID = null;
             SystemSettings.textsize = null;
@@ -18,8 +18,11 @@ namespace RetailShopPOS.Tests
                 login.Show();
                 login.EmployeetextBox.Text = "1";
                 login.PasswordtextBox.Text = "1234";
+                bool posOpened = false;
+                Modal.Answer<RetailShop_POS.Form1>(pos => { posOpened = true; pos.Close(); });
                 login.Loginbutton.PerformClick();
-                Assert.Equal("", login.Messagelabel.Text);
+                Assert.True(posOpened);
+                Assert.True(login.IsDisposed);
             }
             Assert.Equal("1", ActiveEmployedetails.EmID);
             Assert.Equal("Admin", ActiveEmployedetails.Name);

@@ -55,6 +55,12 @@ namespace Bike_Showroom_System
 				new GetandSetlanguageWord(ShoopinfoForReportscls.Language, formName);
 			}
 			Messagelabel.Text = "";
+			Hide();
+			using (RetailShop_POS.Form1 form1 = new RetailShop_POS.Form1())
+			{
+				form1.ShowDialog();
+			}
+			Close();
 		}
 
 		/// <summary>

@@ -395,8 +395,8 @@ namespace RetailShop_POS
                 {
                     // With this setting "Yes", Enter searches only once the text reaches
                     // seacrhbarcodeafterdigit characters. With 8, a 7-character entry is left in
-                    // the box. This path passes the typed text unchanged and adds no related
-                    // products.
+                    // the box. A weighing label sells the product code it carries; this path adds
+                    // no related products.
                     if (RetailShop_POS.GernalClasses.SystemSettings.Useaseacrhafterword == "Yes")
                     {
                         if (Convert.ToDouble(BarcodeseachtextBox.Text.Length) >= Convert.ToDouble(RetailShop_POS.GernalClasses.SystemSettings.seacrhbarcodeafterdigit))
@@ -406,7 +406,7 @@ namespace RetailShop_POS
                             {
                                 if (isavilableqty(BarcodeseachtextBox.Text)==true)
                                 {
-                                    Saleditembaseonbarcode(BarcodeseachtextBox.Text, BarcodereturnValues.weight);
+                                    Saleditembaseonbarcode(BarcodereturnValues.isweighingproduct ? BarcodereturnValues.Barcode : BarcodeseachtextBox.Text, BarcodereturnValues.weight);
                                     GetandSetSaledItemdetilsBaseonBilNo();
                                     BarcodeseachtextBox.Clear();
                                 }

@@ -188,12 +188,12 @@ namespace RetailShop_POS
 
         private void button50_Click(object sender, EventArgs e)
         {
-            // The Qty box is set to "1" and then cleared on the next line, so every target box
-            // always ends up empty.
+            // Clear resets the Qty box to "1" and empties any other target box.
             if (ActiveControle.Name == "QtytextBox")
             {
                 ActiveControle.Text = "1";
             }
+            else
             ActiveControle.Text = "";
         }
 

@@ -204,7 +204,7 @@ namespace RetailShop_POS
                     {
                         double Total;
                         InvenToryComputer.Moodels.GridCellSum.CellSum(dataGridView1, 11, VatTaxtBoxtextBox);
-                        if (VatTaxtBoxtextBox.Text == "" && VatTaxtBoxtextBox.Text == null)
+                        if (VatTaxtBoxtextBox.Text == "" || VatTaxtBoxtextBox.Text == null)
                         {
                             VatTaxtBoxtextBox.Text = "0";
                         }
