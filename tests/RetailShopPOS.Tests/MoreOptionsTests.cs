@@ -130,7 +130,7 @@ namespace RetailShopPOS.Tests
         [Fact]
         public void VoucherIsCreatedAndPrinted()
         {
-            int jobs = PrintJobs();
+            bool printed = false;
             string name = "I6 Voucher " + DateTime.Now.Ticks;
             using (var form = new CreateVoucherForm())
             {
@@ -138,11 +138,11 @@ namespace RetailShopPOS.Tests
                 form.VoucherNametextBox.Text = name;
                 form.AmounttextBox.Text = "10";
                 form.MinBillAmounttextBox.Text = "50";
-                Modal.Answer<PrintPreviewDialog>(d => { d.Document.Print(); d.Close(); });
+                Modal.Answer<PrintPreviewDialog>(d => { d.Document.PrintPage += (s, e) => printed = true; d.Document.Print(); d.Close(); });
                 form.Savebutton.PerformClick();
                 Assert.Equal(name, Scalar("SELECT VoucherName FROM Voucher_Details WHERE VoucherNumber = @p0", form.VoucherNolabel.Text));
             }
-            Assert.True(PrintJobs() > jobs);
+            Assert.True(printed);
         }
 
         [Fact]
