@@ -1,4 +1,3 @@
-using BarcodeScanLib;
 using FoxLearn.License;
 using InvenToryComputer;
 using InvenToryComputer.Moodels;

@@ -9,7 +9,6 @@ using InvenToryComputer;
 using InvenToryComputer.Moodels;
 using RetailShop_POS.GernalClasses;
 using melneDex.Moodels;
-using RetailShop_Pos;
 using System.Text.RegularExpressions;
 
 namespace RetailShop_POS
