@@ -704,7 +704,7 @@ namespace RetailShop_POS
             SubTotaltextBox.Text = "0";
             discamounttextBox.Text = "0";
             discpercentagetextBox.Text = "0";
-            TotaltextBox.Clear();
+            TotaltextBox.Text = "0";
             PaidtextBox.Clear();
         }
 
@@ -765,6 +765,9 @@ namespace RetailShop_POS
                 // on the bill gets no receipt.
                 DataTable dttb = DbAccess.withoutperameter("USP_Select_PurchaseFrm_Com_ForCombo");
                  
+                // Each company's name stands in as the shop name on its receipt; the shop name
+                // and the selected company are put back once every receipt is printed.
+                string shopname = ShoopinfoForReportscls.ShopName, company = SelectedCompanyName;
                 for (int i = 0; i < dttb.Rows.Count; i++)
                 {
                     iscardpayment = iscard;
@@ -803,6 +806,8 @@ namespace RetailShop_POS
                         }
                     }
                 }
+                ShoopinfoForReportscls.ShopName = shopname;
+                SelectedCompanyName = company;
             }
 
             // The form is reset for a new bill even when the grid was empty and nothing was
