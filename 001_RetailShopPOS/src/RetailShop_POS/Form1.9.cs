@@ -704,6 +704,8 @@ namespace RetailShop_POS
             SubTotaltextBox.Text = "0";
             discamounttextBox.Text = "0";
             discpercentagetextBox.Text = "0";
+            // The total is set to "0", not cleared: clearing the paid box below runs its handler,
+            // which reads the total while the grid still holds this company's lines.
             TotaltextBox.Text = "0";
             PaidtextBox.Clear();
         }
