@@ -51,7 +51,7 @@ INSERT INTO Settings (Section, Name, Value) VALUES
   ('SystemSettings', 'HideBilNo', 'No'),
   ('SystemSettings', 'useweigningscalebarcode', 'No'),
   ('SystemSettings', 'alolowtopupdatepriceinPOS', 'No'),
-  ('SystemSettings', 'allowvnnotificatiiononNobarcodefound', 'Yes'),
+  ('SystemSettings', 'allowvnnotificatiiononNobarcodefound', 'No'),
   ('SystemSettings', 'showtotalnooforderondailysaleresport', 'No'),
   ('SystemSettings', 'ConMsginPOSdelpro', 'No'),
   ('SystemSettings', 'Kitchenprintonhold', 'No'),

@@ -848,6 +848,7 @@ namespace RetailShop_POS
                         stylsofProduct(probtbaseoncat);
                         probtbaseoncat.Click += new EventHandler(Priductbaseoncat_Click);
                         probtbaseoncat.BackColor = colourName;
+                        CategoryflowLayoutPanel.Controls.Add(probtbaseoncat);
                     }
                 }
             }
@@ -956,6 +957,7 @@ namespace RetailShop_POS
                         // GetProductbaseonSubsubcat reads it.
                         subcatforproduct = subcatbaseonName;
                         subcatbaseon.Click += new EventHandler(Subcatbaseoncat_Click);
+                        CategoryflowLayoutPanel.Controls.Add(subcatbaseon);
                     }
                 }
             }

@@ -80,6 +80,7 @@ namespace RetailShop_POS
 
                         mybutton.BackColor = c;
                         mybutton.Click += new System.EventHandler(Subsubcatbaseonsubcat_Click);
+                        CategoryflowLayoutPanel.Controls.Add(mybutton);
                     }
                 }
             }
@@ -110,6 +111,7 @@ namespace RetailShop_POS
 
                         mybutton.BackColor = c;
                         mybutton.Click += new System.EventHandler(Probtbaseoncatsubsubcat_Click);
+                        CategoryflowLayoutPanel.Controls.Add(mybutton);
                     }
                 }
             }
@@ -574,13 +576,13 @@ namespace RetailShop_POS
 
                                 // A product already on the bill is not added as a second row. Its
                                 // current quantity is read, its row removed, and a single row
-                                // saved again with quantity + 1. The read has to come before the
-                                // removal. A passed-in weight is ignored on this path.
+                                // saved again with quantity + 1, or + the scanned weight. The read
+                                // has to come before the removal.
                                 if (Alreadyproinlist(SID))
                                 {
                                     double qty = getqtybaseonSid(SID);
                                     RemoveitemfromSaleditm(SID);
-                                    Qty = qty+1;
+                                    Qty = qty+Qty;
 
                                     DataTable DDT = checkifoferactive(PID);
                                     if (DDT.Rows.Count > 0)

@@ -535,7 +535,7 @@ namespace melneDex.Group
                 SaveProcustDetilsinDB();
                 SaveStockInfo();
 
-                Dispose();
+                Close();
             }
 
         }

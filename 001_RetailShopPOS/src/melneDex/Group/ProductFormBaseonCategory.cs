@@ -297,7 +297,7 @@ namespace melneDex.Group
             // added.
             if (AddItemwithsalepricetextBox.Text != string.Empty)
             {
-                Dispose();
+                Close();
             }
         }
 
@@ -806,13 +806,13 @@ namespace melneDex.Group
 
         private void button3_Click(object sender, EventArgs e)
         {
-            // The scale port is closed before the form is disposed, but only when the scale is in
-            // use.
+            // The scale port is closed before the form is closed, but only when the scale is in
+            // use. Close, not Dispose: Mono enables the POS window again only when its dialog closes.
             if (SystemSettings.isusescale == "Yes")
             {
                 weightLib.Close();
             }
-            Dispose();
+            Close();
         }
 
         private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
