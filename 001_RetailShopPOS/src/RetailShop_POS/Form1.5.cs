@@ -840,7 +840,7 @@ namespace RetailShop_POS
                 }
                 if (SystemSettings.slipfordinin == "Yes")
                 {
-                    SystemSettings.slipfordinin = "DINE IN";
+                    SystemSettings.slipfordinin = "Dine in";
                 }
                 if (SystemSettings.slipfordelivery == "Yes")
                 {

@@ -866,7 +866,7 @@ namespace RetailShop_POS
             Collectionbutton.BackColor = Color.WhiteSmoke;
             TakeAwybutton.BackColor = Color.WhiteSmoke;
             Deliverybutton41.BackColor = Color.WhiteSmoke;
-            CollectionorTakeway = "DINE IN";
+            CollectionorTakeway = "Dine in";
             // Dine-in asks for the guest count, not a time.
             melneDex.Resturent.NoofPeople NF = new melneDex.Resturent.NoofPeople();
             NF.ShowDialog();
