@@ -10,6 +10,7 @@ command -v Xvfb >/dev/null || need="$need xvfb"
 command -v cupsd >/dev/null || need="$need cups cups-client"
 [ -f /usr/lib/cups/backend/cups-pdf ] || need="$need printer-driver-cups-pdf"
 command -v import >/dev/null || need="$need imagemagick"
+command -v pdftotext >/dev/null || need="$need poppler-utils"
 if [ -n "$need" ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $need >/dev/null
