@@ -524,8 +524,9 @@ namespace RetailShop_POS
 
         /// <summary>
         /// Holding saves the bill with status "Hold", prints as configured, then clears the screen
-        /// for a new bill. The order matters: stock and the saved bill must exist before
-        /// FillListforprintingItems reads them back for printing.
+        /// for a new bill. The order matters: the saved bill must exist before
+        /// FillListforprintingItems reads it back for printing. Stock is not taken here: the
+        /// resumed bill takes it when it is paid.
         /// </summary>
         private void Holdbill()
         {
@@ -546,7 +547,6 @@ namespace RetailShop_POS
                 else
                 {
                 }
-                UpdateStock();
                 Savestock(status, change, 0, "Kitchen",amountstatus);
                 // Only bills with an order type get an active-table row. Unholdbill later removes
                 // that row.
