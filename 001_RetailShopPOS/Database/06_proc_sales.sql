@@ -358,11 +358,12 @@ BEGIN
 END //
 
 -- Refund: header of a bill: Billamount, Overalldiscount, paidamount, BillType, CustomID,
--- Firstname, Remarks (order type), dislbl, PartialPayment ("cash,card").
+-- Firstname, Remarks (order type), dislbl, PartialPayment ("cash,card"). A walk-in bill reads
+-- back CustomID "0", as SQL Server's INT column gives it; the refund skips the credit lookup for "0".
 CREATE OR REPLACE PROCEDURE USP_Selct_CustomerblDetils_Baseon_BilNo(IN BilNo VARCHAR(30))
 BEGIN
   SELECT c.BilNo, c.Billamount, c.Overalldiscount, c.Receableamount, c.paidamount, c.BillType,
-         c.CustomID, COALESCE(cu.FirstName, '') AS Firstname, c.OrderType AS Remarks,
+         COALESCE(NULLIF(c.CustomID, ''), '0') AS CustomID, COALESCE(cu.FirstName, '') AS Firstname, c.OrderType AS Remarks,
          COALESCE(d.Label, '') AS dislbl, c.PartialPayment, c.`Change`, c.Credit, c.VatAmount
   FROM Customer_Bill_Details c
   LEFT JOIN Customer_Details cu ON CAST(cu.CID AS CHAR) = c.CustomID

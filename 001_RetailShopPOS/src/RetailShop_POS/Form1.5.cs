@@ -462,7 +462,9 @@ namespace RetailShop_POS
 
         private void button7_Click(object sender, EventArgs e)
         {
-            if (dataGridView1.Rows.Count > 0 && BarcodeseachtextBox.Enabled == true)
+            // A loaded refund bill has the barcode box disabled and may have no lines left, yet
+            // its payout is the refund branch of CashButtonMethid.
+            if ((dataGridView1.Rows.Count > 0 && BarcodeseachtextBox.Enabled == true) || Refundbill)
             {
                 CashButtonMethid();
             }

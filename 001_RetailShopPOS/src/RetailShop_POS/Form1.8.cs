@@ -228,12 +228,13 @@ namespace RetailShop_POS
 
         /// <summary>
         /// Prints the receipt in the reduced size. Retail shops use the report receipt; other shops
-        /// draw it with printDocument1 through Printbill.
+        /// draw it with printDocument1 through Printbill. During a refund (caption "Refund") every
+        /// shop goes through Printbill, which loads the bill and takes back the quantities.
         /// </summary>
         private void button31_Click(object sender, EventArgs e)
         {
             Printfulpage = false;
-            if (GernalClasses.SystemSettings.isreatilshop == "Yes")
+            if (GernalClasses.SystemSettings.isreatilshop == "Yes" && !Refundbill)
             {
                 melneDex.Reportss.ReportForms.RetailReceipt rp = new melneDex.Reportss.ReportForms.RetailReceipt(BillNotextBox.Text, true);
             }
@@ -459,14 +460,19 @@ namespace RetailShop_POS
 
         /// <summary>
         /// Part of a line is refunded. QtytextBox gets what remains, e.g. 5 sold less 2 refunded
-        /// leaves 3. The columns are hidden here by index.
+        /// leaves 3, and the line is updated to it. The columns are hidden here by index.
         /// </summary>
         private void readygridafterreundcretbtnhidelfrectionvalue()
         {
             QtytextBox.Clear();
+            // The quantity handler would rebind the grid to the new bill, not the refunded one, so
+            // it is detached while the remainder is set and the line is updated directly.
+            QtytextBox.TextChanged -= new EventHandler(QtytextBox_TextChanged);
             // Reads the refund box before Printbill clears it; running this after the clear would
             // fail the conversion.
             QtytextBox.Text = (RefundQty - Convert.ToDouble(RefundbilnotextBox.Text)).ToString();
+            QtytextBox.TextChanged += new EventHandler(QtytextBox_TextChanged);
+            updateqtyQty();
             dataGridView1.Columns.Clear();
             dataGridView1.DataSource = GetSolditemsbaseonbillNo(Refunbilnoveriable);
             dataGridView1.Columns[0].Visible = false;
