@@ -237,7 +237,8 @@ namespace RetailShop_POS
         private void Onlineorderingbutton35_Click(object sender, EventArgs e)
         {
             // Clearing istrue makes the polling loop exit at its next check. A pass already under
-            // way, including its sleep, still finishes first.
+            // way, including its sleep, still finishes first; a loop that has exited is started
+            // again once the dialog closes.
             Onlineordertimer.Stop();
             istrue = false;
             
@@ -245,6 +246,7 @@ namespace RetailShop_POS
 
             onlineOrders.ShowDialog();
             istrue = true;
+            if (!FetchOnlineordersbackgroundWorker.IsBusy) FetchOnlineordersbackgroundWorker.RunWorkerAsync();
             // Setting black raises BackColorChanged, which stops the timer. Starting the timer
             // afterwards keeps it running after the dialog closes.
             Onlineorderingbutton35.BackColor = Color.Black;
@@ -273,15 +275,17 @@ namespace RetailShop_POS
                             player.Play();
 
                         }
-                        Onlineorderingbutton35.BackColor = Color.Red;
+                        // The colour is set on the window's thread; a closed window's loop ends here.
+                        Invoke(new Action(() => Onlineorderingbutton35.BackColor = Color.Red));
                         Thread.Sleep(delay);
                     }
                     else
                     {
-                        Onlineorderingbutton35.BackColor = Color.Black;
+                        Invoke(new Action(() => Onlineorderingbutton35.BackColor = Color.Black));
                     }
                 }
-               
+                // No new orders (any reply but 200): wait a second before asking again.
+                else Thread.Sleep(1000);
             }
         }
         private void Onlineordertimer_Tick(object sender, EventArgs e)

@@ -18,6 +18,8 @@ namespace RetailShop_POS
         {
             BookingdetailsAll a = new BookingdetailsAll();
             a.ShowDialog();
+            // A booking chosen for a sale puts its customer on this bill, as the window does at load.
+            if (Salonsetup.IsorderfromSalon) { Salonsetup.IsorderfromSalon = false; CIDlabel.Text = Salonsetup.CID; Cnamelabel.Text = Salonsetup.cname; GetcustomdetailsbaseonCID(); }
             BarcodeseachtextBox.Focus();
         }
 

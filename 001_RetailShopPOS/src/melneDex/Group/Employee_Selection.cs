@@ -155,6 +155,8 @@ namespace melneDex.Group
 			else
 			{
 				Remarks = Remarkslabel.Text;
+				// The POS window reads a new order's remarks from Un_holdBil_Detils.
+				Un_holdBil_Detils.remarks_employeorder = Remarks;
 				isneworder = true;
 				Un_holdBil_Detils.isneworrder = true;
 			}
