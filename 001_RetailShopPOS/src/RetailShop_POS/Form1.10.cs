@@ -256,8 +256,8 @@ namespace RetailShop_POS
         private void FetchOnlineordersbackgroundWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Each pass blocks this background thread on Result. The request is sent a second time
-            // to read the order data.
-            while (istrue)
+            // to read the order data. Polling ends once the window is closed.
+            while (istrue && !IsDisposed)
             {
                 
                 if (APIIntegrsation.ClsOnlineOrders.GetNewOrders(GernalClasses.SystemSettings.OnlineorderAPI + GernalClasses.SystemSettings.onlinerorderAPIKEY).Result != null)
