@@ -24,6 +24,8 @@ for printer in POS_Receipt POS_Kitchen POS_Label; do
   lpstat -p "$printer" >/dev/null 2>&1 || lpadmin -p "$printer" -E -v cups-pdf:/ -P /usr/share/ppd/cups-pdf/CUPS-PDF_opt.ppd
 done
 lpadmin -d POS_Receipt
+# No sound card: ALSA plays into a null sink, or Mono's SoundPlayer (Order.wav, Barcode.wav) spins for ever.
+[ -f /etc/asound.conf ] || echo 'pcm.!default { type null }' > /etc/asound.conf
 # The online-orders web API stand-in, where the OnlineorderAPI setting points.
 (exec 3<>/dev/tcp/127.0.0.1/5080) 2>/dev/null || { setsid python3 "$root/stubs/OnlineOrdersServer/server.py" >/dev/null 2>&1 & sleep 1; }
 export MONO_IOMAP=all

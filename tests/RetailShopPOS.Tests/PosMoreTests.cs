@@ -103,13 +103,10 @@ namespace RetailShopPOS.Tests
             return done();
         }
 
-        /// <summary>Text of a PDF printed after the given moment that holds the given words.</summary>
-        private static string Printed(DateTime after, string words)
+        /// <summary>Whether a PDF printed after the given moment has text that matches.</summary>
+        private static bool Printed(DateTime after, Func<string, bool> match)
         {
-            string text = null;
-            Until(() => (text = new DirectoryInfo("/root/PDF").GetFiles("*.pdf").Where(f => f.LastWriteTime >= after)
-                .Select(f => Pdf(f.FullName)).FirstOrDefault(t => t.Contains(words))) != null);
-            return text ?? "";
+            return Until(() => new DirectoryInfo("/root/PDF").GetFiles("*.pdf").Where(f => f.LastWriteTime >= after).Any(f => match(Pdf(f.FullName))));
         }
 
         private static string Pdf(string file)
@@ -141,6 +138,7 @@ namespace RetailShopPOS.Tests
                     ((Button)staff.Controls.Find("F8EW", true)[0]).PerformClick();
                 });
                 Click(pos, "Employeelistbutton");
+                Assert.True(pos.Enabled);
                 Assert.Equal("F8EW", Pos.Get<Label>(pos, "Emidlabel").Text);
                 Assert.Equal("window seat f8e", Pos.Get<Label>(pos, "Remarkslabel").Text);
             }
@@ -294,7 +292,7 @@ namespace RetailShopPOS.Tests
                 Pos.Scan(pos, "BarcodeseachtextBox", "F8E988001");
                 DateTime start = DateTime.Now.AddSeconds(-1);
                 Click(pos, "PrintBarcodeAllbutton");
-                Assert.Contains("2.50", Printed(start, "F8E Soup"));
+                Assert.True(Printed(start, t => t.Contains("F8E Soup") && t.Contains("2.50") && !t.Contains("Corner Shop")));
             }
             finally { Close(pos); }
         }
@@ -309,7 +307,7 @@ namespace RetailShopPOS.Tests
                 Click(pos, "Cashbutton");
                 DateTime start = DateTime.Now.AddSeconds(-1);
                 Click(pos, "Printlabelbutton");
-                Assert.Contains("Tomato", Printed(start, "F8E Soup"));
+                Assert.True(Printed(start, t => t.Contains("F8E Soup") && t.Contains("Tomato")));
             }
             finally { Close(pos); }
         }
@@ -328,6 +326,7 @@ namespace RetailShopPOS.Tests
                     Click(more, "button1");
                 });
                 Click(pos, "button36");
+                Assert.True(pos.Enabled);
                 Assert.Equal(1.99, Convert.ToDouble(Pos.Get<DataGridView>(pos, "dataGridView1").Rows[0].Cells[4].Value));
                 Assert.Equal(1.99, Convert.ToDouble(Sql("SELECT Rate FROM Sold_Items_Details WHERE PID = 988001")));
             }

@@ -137,7 +137,8 @@ namespace melneDex.Group
 				// This is the button text, so it can include the "(amount)" suffix.
 				employee_Orders.emname = button.Text;
 				employee_Orders.ShowDialog();
-				Dispose();
+				// Close, not Dispose: a dialog disposed inside its own loop leaves the POS window disabled under Mono.
+				Close();
 				return;
 			}
 			DataTable dataTable2 = DbAccess.Oneperameter("USP_Select_Holded_Bill_ForEmployee", emid, "@EmId");
@@ -160,7 +161,7 @@ namespace melneDex.Group
 				isneworder = true;
 				Un_holdBil_Detils.isneworrder = true;
 			}
-			Dispose();
+			Close();
 		}
 
 		private void Neworderbutton_Click(object sender, EventArgs e)
@@ -194,7 +195,7 @@ namespace melneDex.Group
 
 		private void button2_Click(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 
 		protected override void Dispose(bool disposing)

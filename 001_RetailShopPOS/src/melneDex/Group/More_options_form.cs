@@ -84,7 +84,7 @@ namespace melneDex.Group
 
 		private void button1_Click(object sender, EventArgs e)
 		{
-			Dispose();
+			Close();
 		}
 
 		private void smsbutton_Click(object sender, EventArgs e)
