@@ -319,14 +319,17 @@ namespace RetailShopPOS.Tests
             try
             {
                 Pos.Scan(pos, "BarcodeseachtextBox", "F8E988001");
+                Image delivery = null;
                 Modal.Answer<More_options_form>(more =>
                 {
+                    delivery = Pos.Get<Button>(more, "Findbutton").Image;
                     Modal.Answer<update_cart_itemRates>(u => { u.ItemsdataGridView.Rows[0].Cells["Rate"].Value = "1.99"; u.Savebutton.PerformClick(); });
                     Click(more, "changecrtitempricebutton");
                     Click(more, "button1");
                 });
                 Click(pos, "button36");
                 Assert.True(pos.Enabled);
+                Assert.NotNull(delivery);
                 Assert.Equal(1.99, Convert.ToDouble(Pos.Get<DataGridView>(pos, "dataGridView1").Rows[0].Cells[4].Value));
                 Assert.Equal(1.99, Convert.ToDouble(Sql("SELECT Rate FROM Sold_Items_Details WHERE PID = 988001")));
             }
