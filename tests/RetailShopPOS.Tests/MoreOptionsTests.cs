@@ -273,13 +273,6 @@ namespace RetailShopPOS.Tests
             return form.Controls.OfType<ReportViewer>().Single().LocalReport;
         }
 
-        internal static int PrintJobs()
-        {
-            var lpstat = Process.Start(new ProcessStartInfo("lpstat", "-W all -o") { RedirectStandardOutput = true, UseShellExecute = false });
-            string output = lpstat.StandardOutput.ReadToEnd();
-            lpstat.WaitForExit();
-            return output.Split('\n').Count(l => l.Trim() != "");
-        }
 
         internal static void Sql(string sql, params object[] values)
         {

@@ -51,10 +51,11 @@ namespace RetailShopPOS.Tests
                 ""order_details"":[{""item_id"":""7"",""item_name"":""Burger"",""qty"":""2"",""size"":""Large"",""order_notes"":""no onion"",
                 ""normal_price"":""6.00"",""addon"":""[{\""addon_name\"":\""Cheese\"",\""addon_category\"":\""Extras\"",\""addon_qty\"":\""1\"",\""addon_price\"":\""0.50\""}]""}],
                 ""json_details"":[{""item_id"":""7"",""qty"":""2"",""price"":""6.00"",""category"":{""category_name"":""Burgers""}}]}");
-            int jobs = MoreOptionsTests.PrintJobs();
+            int pages = 0;
             using (var form = new OnlineOrders(SystemSettings.OnlineorderAPI + SystemSettings.onlinerorderAPIKEY))
             {
                 form.Show();
+                Field<System.Drawing.Printing.PrintDocument>(form, "InvoiceprintDocument").PrintPage += (s, e) => pages++;
                 var grid = Field<DataGridView>(form, "OrderDetailsdataGridView");
                 int row = grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Order ID"].Value == id).Index;
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, row) });
@@ -68,7 +69,7 @@ namespace RetailShopPOS.Tests
             JToken order = JArray.Parse(new WebClient().DownloadString(SystemSettings.OnlineorderAPI + "?action=getOrders")).Single(o => (string)o["order_id"] == id);
             Assert.Equal("Accept", (string)order["status"]);
             Assert.Equal(" 20 Min", (string)order["remarks"]);
-            Assert.True(MoreOptionsTests.PrintJobs() > jobs);
+            Assert.True(pages > 0);
         }
 
         private static T Field<T>(Form form, string name)
