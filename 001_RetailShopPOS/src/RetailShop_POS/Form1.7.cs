@@ -407,9 +407,10 @@ namespace RetailShop_POS
                         // The offer comes back as quantity and price joined by 'X', so "3X10"
                         // gives quantity 3 and price 10. isofer is true only while the quantity
                         // text is set, so the text-changed handling can tell this apart from
-                        // typing. A value with no 'X' makes the index 1 lookup throw.
-                        QtytextBox.Text = BilType.Split('X')[0];
+                        // typing. The price is set first, since setting the quantity text runs
+                        // the update that reads it. A value with no 'X' makes the index 1 lookup throw.
                         PriceInDiscount = BilType.Split('X')[1];
+                        QtytextBox.Text = BilType.Split('X')[0];
                         isofer = false;
 
                     }

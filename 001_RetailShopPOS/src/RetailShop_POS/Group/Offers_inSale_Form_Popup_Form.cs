@@ -380,14 +380,14 @@ namespace RetailShop_POS.Group
                 {
                     // The chosen product has offers of its own, so a fresh popup keyed by that
                     // product is opened. The item is saved first so the new popup's grid lists it.
-                    // This form is disposed before the modal ShowDialog, so the new popup takes
+                    // This form is closed before the modal ShowDialog, so the new popup takes
                     // its place. FirstSr is left unchanged, so in dine-in, takeaway or collection
                     // mode the new popup keeps the same lastSaledSr.
                     Offers_inSale_Form_Popup_Form offerform = new Offers_inSale_Form_Popup_Form();
                     offerform.PID = pro.Name;
                     offerform.BilID = BillNotextBox.Text;
                     SaveincentoryItem(proid, Vatpercentage, VatState);
-                    this.Dispose();
+                    this.Close();
                     offerform.ShowDialog();
                 }
                 else
@@ -739,11 +739,12 @@ namespace RetailShop_POS.Group
         private void Donebutton_Click_1(object sender, EventArgs e)
         {
             // Done closes only when every group passes its checks, then clears FirstSr so the next
-            // popup fetches a fresh Sr.
+            // popup fetches a fresh Sr. Close, not Dispose: a dialog disposed inside its own loop
+            // leaves the POS window disabled under Mono.
             if (IsValidForDoneandAddingrid())
             {
 
-                this.Dispose();
+                this.Close();
                 melneDex.GernalClasses.GernalClassevariables.FirstSr = "";
             }
 
@@ -1064,7 +1065,7 @@ namespace RetailShop_POS.Group
             // selection checks.
             DeleteSaleditemBaseonGroupnName();
 
-            this.Dispose();
+            this.Close();
         }
         private void DeleteSaleditemBaseonGroupnName()
         {
