@@ -8,6 +8,7 @@ using MySqlConnector;
 using RetailShop_POS.GernalClasses;
 using RetailShop_POS.Group;
 using Xunit;
+using static RetailShopPOS.Tests.Pos;
 
 namespace RetailShopPOS.Tests
 {
@@ -17,15 +18,6 @@ namespace RetailShopPOS.Tests
     [Collection("POS")]
     public class BillDialogTests
     {
-        internal static object Sql(string text)
-        {
-            using (var con = new MySqlConnection(ConfigurationManager.ConnectionStrings["dbx"].ConnectionString))
-            {
-                con.Open();
-                return new MySqlCommand("SET SESSION sql_mode='MSSQL'; " + text, con).ExecuteScalar();
-            }
-        }
-
         /// <summary>Product 931nn with stock rows "size,color,avail,purchase,sale,expdate".</summary>
         internal static void Product(int pid, string name, string vatState, params string[] stock)
         {
@@ -36,14 +28,6 @@ namespace RetailShopPOS.Tests
                 string[] v = s.Split(',');
                 Sql($"INSERT INTO Stock_Info (InviceNo, PID, StockQty, AvailQty, Size, Color, Purchaseprice, Saleprice, ExpDate, BarcodeNo) VALUES ('T', {pid}, {v[2]}, {v[2]}, '{v[0]}', '{v[1]}', {v[3]}, {v[4]}, '{v[5]}', '')");
             }
-        }
-
-        private static string Warning(Action open)
-        {
-            string seen = null;
-            Modal.Answer<MexgBox>(m => { seen = m.MessageTxt; m.OKbutton.PerformClick(); });
-            open();
-            return seen;
         }
 
         [Fact]

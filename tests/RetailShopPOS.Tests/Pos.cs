@@ -1,3 +1,6 @@
+using System;
+using System.Configuration;
+using System.Diagnostics;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -36,6 +39,34 @@ namespace RetailShopPOS.Tests
             var textBox = Get<TextBox>(form, box);
             textBox.Text = text;
             typeof(Control).GetMethod("OnKeyPress", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(textBox, new object[] { new KeyPressEventArgs('\r') });
+        }
+
+        /// <summary>Runs SQL on the program's database (MSSQL mode, as the program's connections) and returns the first value.</summary>
+        public static object Sql(string text)
+        {
+            using (var con = new MySqlConnector.MySqlConnection(ConfigurationManager.ConnectionStrings["dbx"].ConnectionString))
+            {
+                con.Open();
+                return new MySqlConnector.MySqlCommand("SET SESSION sql_mode='MSSQL'; " + text, con).ExecuteScalar();
+            }
+        }
+
+        /// <summary>Runs an action that should warn through MexgBox, answers it and returns its text.</summary>
+        public static string Warning(Action act)
+        {
+            string seen = null;
+            Modal.Answer<RetailShop_POS.Group.MexgBox>(m => { seen = m.MessageTxt; m.OKbutton.PerformClick(); });
+            act();
+            return seen;
+        }
+
+        /// <summary>The text of a printed PDF, laid out as on the page.</summary>
+        public static string PdfText(string file)
+        {
+            var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
         }
     }
 }

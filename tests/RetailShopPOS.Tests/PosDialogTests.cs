@@ -13,6 +13,7 @@ using RetailShop_POS;
 using RetailShop_POS.GernalClasses;
 using RetailShop_POS.Group;
 using Xunit;
+using static RetailShopPOS.Tests.Pos;
 
 namespace RetailShopPOS.Tests
 {
@@ -45,28 +46,11 @@ namespace RetailShopPOS.Tests
                 "INSERT IGNORE INTO Category_Details (CatType, Name) VALUES ('Tanning Bed', 'I4Bed')");
         }
 
-        private static object Sql(string text)
-        {
-            using (var con = new MySqlConnection(ConfigurationManager.ConnectionStrings["dbx"].ConnectionString))
-            {
-                con.Open();
-                return new MySqlCommand("SET SESSION sql_mode='MSSQL'; " + text, con).ExecuteScalar();
-            }
-        }
-
         private static string Customer(string first, string phone, int points = 0)
         {
             string cid = Sql($"CALL USP_Save_Customer_Details('', '{first}', 'i4', '{phone}', '', '', '', '', '0', '0')").ToString();
             Sql($"UPDATE Customer_Details SET Points = {points} WHERE CID = {cid}");
             return cid;
-        }
-
-        private static string Warning(Action act)
-        {
-            string seen = null;
-            Modal.Answer<MexgBox>(m => { seen = m.MessageTxt; m.OKbutton.PerformClick(); });
-            act();
-            return seen;
         }
 
         /// <summary>ResturentsVersionClass is internal to the program.</summary>

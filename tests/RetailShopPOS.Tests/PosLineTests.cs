@@ -10,6 +10,7 @@ using RetailShop_POS;
 using RetailShop_POS.GernalClasses;
 using RetailShop_POS.Group;
 using Xunit;
+using static RetailShopPOS.Tests.Pos;
 
 namespace RetailShopPOS.Tests
 {
@@ -64,15 +65,6 @@ namespace RetailShopPOS.Tests
                 "DELETE FROM Group_Ristrication WHERE GName = 'F8d Sauces';");
         }
 
-        private static object Sql(string text)
-        {
-            using (var con = new MySqlConnection(ConfigurationManager.ConnectionStrings["dbx"].ConnectionString))
-            {
-                con.Open();
-                return new MySqlCommand("SET SESSION sql_mode='MSSQL'; " + text, con).ExecuteScalar();
-            }
-        }
-
         /// <summary>The bill's lines as "name qty amount", in the order sold.</summary>
         private static string Lines()
         {
@@ -97,14 +89,6 @@ namespace RetailShopPOS.Tests
             Grid.CurrentCell = Grid.Rows[row].Cells[column];
             typeof(DataGridView).GetMethod(content ? "OnCellContentClick" : "OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(Grid, new object[] { new DataGridViewCellEventArgs(column, row) });
-        }
-
-        private static string Warning(Action act)
-        {
-            string seen = null;
-            Modal.Answer<MexgBox>(m => { seen = m.MessageTxt; m.OKbutton.PerformClick(); });
-            act();
-            return seen;
         }
 
         [Fact]

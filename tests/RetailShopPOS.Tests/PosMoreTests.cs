@@ -17,6 +17,7 @@ using RetailShop_POS;
 using RetailShop_POS.GernalClasses;
 using RetailShop_POS.Group;
 using Xunit;
+using static RetailShopPOS.Tests.Pos;
 
 namespace RetailShopPOS.Tests
 {
@@ -52,15 +53,6 @@ namespace RetailShopPOS.Tests
                 "DELETE FROM Tinning_TotalMinuts WHERE CID IN (SELECT CID FROM Customer_Details WHERE LastName = 'f8e');" +
                 "DELETE FROM Salon_Booking WHERE Service LIKE '% f8e'; DELETE FROM Customer_Details WHERE LastName = 'f8e'");
             ActiveEmployedetails.EmID = "1";
-        }
-
-        private static object Sql(string text)
-        {
-            using (var con = new MySqlConnection(ConfigurationManager.ConnectionStrings["dbx"].ConnectionString))
-            {
-                con.Open();
-                return new MySqlCommand("SET SESSION sql_mode='MSSQL'; " + text, con).ExecuteScalar();
-            }
         }
 
         private static string Customer(string first, string phone)
@@ -106,23 +98,7 @@ namespace RetailShopPOS.Tests
         /// <summary>Whether a PDF printed after the given moment has text that matches.</summary>
         private static bool Printed(DateTime after, Func<string, bool> match)
         {
-            return Until(() => new DirectoryInfo("/root/PDF").GetFiles("*.pdf").Where(f => f.LastWriteTime >= after).Any(f => match(Pdf(f.FullName))));
-        }
-
-        private static string Pdf(string file)
-        {
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return text;
-        }
-
-        private static string Warning(Action act)
-        {
-            string seen = null;
-            Modal.Answer<MexgBox>(m => { seen = m.MessageTxt; m.OKbutton.PerformClick(); });
-            act();
-            return seen;
+            return Until(() => new DirectoryInfo("/root/PDF").GetFiles("*.pdf").Where(f => f.LastWriteTime >= after).Any(f => match(PdfText(f.FullName))));
         }
 
         [Fact]

@@ -11,6 +11,7 @@ using MySqlConnector;
 using RetailShop_POS.GernalClasses;
 using RetailShop_POS.Group;
 using Xunit;
+using static RetailShopPOS.Tests.Pos;
 
 namespace RetailShopPOS.Tests
 {
@@ -51,15 +52,6 @@ namespace RetailShopPOS.Tests
                 "DELETE FROM Customer_Details WHERE LastName = 'f8c'");
         }
 
-        private static object Sql(string text)
-        {
-            using (var con = new MySqlConnection(ConfigurationManager.ConnectionStrings["dbx"].ConnectionString))
-            {
-                con.Open();
-                return new MySqlCommand("SET SESSION sql_mode='MSSQL'; " + text, con).ExecuteScalar();
-            }
-        }
-
         private static string Customer(string first, string phone, int points = 0)
         {
             string cid = Sql($"CALL USP_Save_Customer_Details('', '{first}', 'f8c', '{phone}', '7', 'Mill Lane', 'ZZ9 9ZZ', 'Leeds', '0', '0')").ToString();
@@ -70,14 +62,6 @@ namespace RetailShopPOS.Tests
         private static string Bill(string bilNo, string column)
         {
             return Convert.ToString(Sql($"SELECT {column} FROM Customer_Bill_Details WHERE BilNo = {bilNo} ORDER BY Sr DESC LIMIT 1"));
-        }
-
-        private static string Warning(Action act)
-        {
-            string seen = null;
-            Modal.Answer<MexgBox>(m => { seen = m.MessageTxt; m.OKbutton.PerformClick(); });
-            act();
-            return seen;
         }
 
         private static void Click(Form pos, string button)

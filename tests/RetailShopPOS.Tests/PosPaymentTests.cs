@@ -10,6 +10,7 @@ using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static RetailShopPOS.Tests.MoreOptionsTests;
+using static RetailShopPOS.Tests.Pos;
 
 namespace RetailShopPOS.Tests
 {
@@ -62,14 +63,6 @@ namespace RetailShopPOS.Tests
                     .Select(PdfText).Where(t => texts.All(t.Contains)).ToArray();
             }
             return found;
-        }
-
-        private static string PdfText(string file)
-        {
-            var p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + file + "\" -") { RedirectStandardOutput = true, UseShellExecute = false });
-            string text = p.StandardOutput.ReadToEnd();
-            p.WaitForExit();
-            return text;
         }
 
         [Fact]
